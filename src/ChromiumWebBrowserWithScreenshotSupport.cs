@@ -167,7 +167,7 @@ namespace rensaren.core
         {
             var result = Task.FromResult<InteropBitmap>(null);
 
-            if (_screenshotTaskCompletionSource != null && _screenshotTaskCompletionSource.Task.Status == TaskStatus.Running)
+            if (_screenshotTaskCompletionSource != null && !_screenshotTaskCompletionSource.Task.IsCompleted)
             {
                 LogHelper.WarnDebug("При формировании скриншота произошла ошибка: Screenshot already in progress, you must wait for the previous screenshot to complete");
                 return result;
@@ -259,8 +259,8 @@ namespace rensaren.core
 
                 // Если размер фрейма не совпал с запрашиваемым - пропускаем его.
                 if (!_screenshotSize.HasValue ||
-                    _screenshotSize.Value.Width != width ||
-                    _screenshotSize.Value.Height != height)
+                    Math.Ceiling(_screenshotSize.Value.Width) != width ||
+                    Math.Ceiling(_screenshotSize.Value.Height) != height)
                 {
                     return;
                 }

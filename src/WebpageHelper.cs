@@ -3042,12 +3042,12 @@ $@"function {randomFunctionName}()
 
 			string randomFunctionName = InjectedFunctionNameGenerate();
 
-			// Only an integral result parses. Any other text, such as a fractional scroll offset,
-			// leaves 0. Only the main frame is read.
+			// A fractional scroll offset is rounded in the page, so the result parses as an
+			// integer. Only the main frame is read.
 			string javaScriptFunctionBodyText =
 $@"function {randomFunctionName}() 
 {{
-    var result = document.documentElement.scrollTop;
+    var result = Math.round(document.documentElement.scrollTop);
 
     return result;
 }}
