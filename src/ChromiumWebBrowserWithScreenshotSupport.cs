@@ -59,9 +59,8 @@ namespace rensaren.core
             byte[] screenshotContent = null;
 
             var screenshotSize = new Size(ActualWidth, ActualHeight);
-            var screenshotSizeParam = screenshotSize;
 
-                var screenshotTask = TakeScreenshot(screenshotSizeParam);
+            var screenshotTask = TakeScreenshot(screenshotSize);
             if (screenshotTask == null)
             {
                 LogHelper.WarnDebug("Не удалось инициировать получение скриншота.");
