@@ -1916,7 +1916,7 @@ $@"function {randomFunctionName}()
 
 			// The result is not used, but the call still blocks until the script finishes or the
 			// wait times out.
-			string result = ExecuteJavaScriptSafe(browserControl, javaScriptFunctionBodyText, frameUrlPart);
+			ExecuteJavaScriptSafe(browserControl, javaScriptFunctionBodyText, frameUrlPart);
 		}
 
 		/// <summary>
@@ -2237,7 +2237,7 @@ $@"function {randomFunctionName}()
 		}
 
 		/// <summary>
-		/// (JavaScript) Выполняет скроллинг вниз по странице для прокрутки к нужному элементу (прокручивает вниз ровно на переданное находит смещение в пикселях).
+		/// (JavaScript) Выполняет скроллинг вниз по странице для прокрутки к нужному элементу (прокручивает вниз ровно на переданное смещение в пикселях).
 		/// </summary>
 		/// <param name="browserControl">Объект контрола браузера, в котором загружена веб-страница.</param>
 		/// <param name="scrollOffset">Смещение в пикселях, на которое необходимо прокрутить выбранную область вниз.</param>
@@ -2353,7 +2353,7 @@ $@"function {randomFunctionName}()
 
 			// The result is not used. The first matching element is scrolled into view. When
 			// nothing matches, nothing scrolls and nothing reports it.
-			string result = ExecuteJavaScriptSafe(browserControl, javaScriptFunctionBodyText, frameUrlPart);
+			ExecuteJavaScriptSafe(browserControl, javaScriptFunctionBodyText, frameUrlPart);
 		}
 
 		/// <summary>
@@ -2449,7 +2449,7 @@ $@"function {randomFunctionName}()
 ";
 			}
 
-			string result = ExecuteJavaScriptSafe(browserControl, javaScriptFunctionBodyText, frameUrlPart);
+			ExecuteJavaScriptSafe(browserControl, javaScriptFunctionBodyText, frameUrlPart);
 		}
 
 		/// <summary>
@@ -2568,11 +2568,11 @@ $@"function {randomFunctionName}()
 ";
 			}
 
-			string result = ExecuteJavaScriptSafe(browserControl, javaScriptFunctionBodyText, frameUrlPart);
+			ExecuteJavaScriptSafe(browserControl, javaScriptFunctionBodyText, frameUrlPart);
 		}
 
 		/// <summary>
-		/// (JavaScript) Проверяет, есть ли на страница заданный элемент на странице (и видим ли он).
+		/// (JavaScript) Проверяет, есть ли на странице заданный элемент (и видим ли он).
 		/// </summary>
 		/// <param name="browserControl">Объект контрола браузера, в котором загружена веб-страница.</param>
 		/// <param name="elementTagName">Тег элемента, наличие которого необходимо проверить.</param>
