@@ -8,7 +8,7 @@ using static rensaren.core.AutoplayCoordinator;
 namespace rensaren.core
 {
 	/// <summary>
-	/// Данные, которые клиент служит перед запросом. 
+	/// Данные, которые клиент шлёт серверу с запросом. 
 	/// </summary>
 	public struct ClientRequestData
 	{
@@ -25,7 +25,7 @@ namespace rensaren.core
 		/// </summary>
 		public string ClientDataEncryptedCreate(ClientType appClientType)
 		{
-			var dataToClient = new ClientRequestData();
+			var dataToServer = new ClientRequestData();
 			
 			string clientId = CommonLogic.ClientId.ToString();
 			string clientEnvironmentData = CommonLogic.ClientEnvironmentDataGenerate(); 
@@ -33,14 +33,14 @@ namespace rensaren.core
 			// For example, a UI culture whose language is "ru" gives "RU".
 			string cultureCode = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToUpper();
 
-			dataToClient.ClientId = clientId;
-            dataToClient.ClientEnvironmentData = clientEnvironmentData;
-            dataToClient.ClientApplicationData = clientApplicationData;
-            dataToClient.CultureCode = cultureCode;
+			dataToServer.ClientId = clientId;
+            dataToServer.ClientEnvironmentData = clientEnvironmentData;
+            dataToServer.ClientApplicationData = clientApplicationData;
+            dataToServer.CultureCode = cultureCode;
             // A fresh random number makes the serialized XML differ between calls, even when the
             // other data is the same.
-            dataToClient.RandomNumber = RandomGenerators.RandomLongGenerate(Int64.MaxValue);
-            dataToClient.AppClientType = appClientType;
+            dataToServer.RandomNumber = RandomGenerators.RandomLongGenerate(Int64.MaxValue);
+            dataToServer.AppClientType = appClientType;
 
 			// XmlSerializer writes the public fields by name. Renaming a field changes the element
 			// the server receives.
@@ -48,7 +48,7 @@ namespace rensaren.core
 			var stringBuilder = new StringBuilder();
 			var writer = new StringWriter(stringBuilder);
 
-			xmlSerializer.Serialize(writer, dataToClient);
+			xmlSerializer.Serialize(writer, dataToServer);
 			string xmlDataToServer = stringBuilder.ToString();
 
 			string dataClientEncrypted = EncryptionLogic.StringEncryptForWebservice(xmlDataToServer);
@@ -65,7 +65,7 @@ namespace rensaren.core
 
         internal static string ClientDataCreate(bool isPaid, bool isDebug)
         {
-            var clintReqData = new ClientRequestDataToRensarenRu
+            var clientReqData = new ClientRequestDataToRensarenRu
             {
                 IsPaid = isPaid, 
                 IsDebug = isDebug, 
@@ -78,7 +78,7 @@ namespace rensaren.core
             var stringBuilder = new StringBuilder();
             var writer = new StringWriter(stringBuilder);
 
-            xmlSerializer.Serialize(writer, clintReqData);
+            xmlSerializer.Serialize(writer, clientReqData);
             string xmlDataToServer = stringBuilder.ToString();
 
             string dataClientEncrypted = EncryptionLogic.StringEncryptForWebservice(xmlDataToServer);
